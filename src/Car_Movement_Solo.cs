@@ -1,0 +1,57 @@
+using UnityEngine;
+
+public class Car_Movement_Solo : MonoBehaviour
+{
+    public Rigidbody rb;
+    public float Force;
+    public float MaxSpeed;
+    public bool Maxed;
+    public float Speed;
+    public float LessSpeed;
+    public float TurnRate;
+
+    void Start()
+    {
+        Maxed = false;
+    }
+
+
+    /// <summary>
+    /// Runs per frame rather than per physics step, so force applied per second varies with frame
+    /// rate.
+    /// </summary>
+    void Update()
+    {
+        Debug.Log("update");
+        Speed = rb.linearVelocity.magnitude;
+        if (Input.GetKey(KeyCode.UpArrow))
+        {
+            // At or over the cap this leaves the frame early, dropping reverse and turning input
+            // as well.
+            if (Maxed){ return; }
+            rb.AddForce(transform.forward * Force * Time.deltaTime, ForceMode.Acceleration);
+        }
+        if (Input.GetKey(KeyCode.DownArrow))
+        {
+            rb.AddForce(transform.forward * LessSpeed * Time.deltaTime, ForceMode.Acceleration);
+        }
+        if (Input.GetKey(KeyCode.RightArrow))
+        {
+            rb.AddTorque(transform.up * 1f * TurnRate * Time.deltaTime, ForceMode.Impulse);
+        }
+        if (Input.GetKey(KeyCode.LeftArrow))
+        {
+            rb.AddTorque(transform.up * - 1f * TurnRate * Time.deltaTime, ForceMode.Impulse);
+        }
+        // Exactly 40 leaves Maxed unchanged from the last frame.
+        if (Speed > 40)
+        {
+            Maxed = true;
+        }
+        if (Speed < 40)
+        {
+            Maxed = false;
+        }
+    }
+
+}
