@@ -31,11 +31,9 @@ public class Car_Movement : MonoBehaviour
         //checks for hitting move keys
         if (Input.GetKey(KeyCode.UpArrow))
         {
-            // Returns from the whole step, so at the cap braking and steering are skipped too.
-            if (Maxed){ return; }
             // Scaled by frame time, so Force is per second of holding: Force 2000 with a 0.02 step
             // adds 40 units of acceleration.
-            rb.AddForce(transform.forward * Force * Time.deltaTime, ForceMode.Acceleration);
+            if (!Maxed){ rb.AddForce(transform.forward * Force * Time.deltaTime, ForceMode.Acceleration); }
         }
         if (Input.GetKey(KeyCode.DownArrow))
         {

@@ -26,10 +26,7 @@ public class Car_Movement_Solo : MonoBehaviour
         Speed = rb.linearVelocity.magnitude;
         if (Input.GetKey(KeyCode.UpArrow))
         {
-            // At or over the cap this leaves the frame early, dropping reverse and turning input
-            // as well.
-            if (Maxed){ return; }
-            rb.AddForce(transform.forward * Force * Time.deltaTime, ForceMode.Acceleration);
+            if (!Maxed){ rb.AddForce(transform.forward * Force * Time.deltaTime, ForceMode.Acceleration); }
         }
         if (Input.GetKey(KeyCode.DownArrow))
         {
