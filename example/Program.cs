@@ -38,7 +38,7 @@ public static class Program
         if (buildIndex == 1)
         {
             var solo = Car("Car").AddComponent<Car_Movement_Solo>();
-            (solo.rb, solo.Force, solo.LessSpeed, solo.TurnRate) = (solo.GetComponent<Rigidbody>(), 2000, -1000, 50);
+            (solo.rb, solo.Force, solo.MaxSpeed, solo.LessSpeed, solo.TurnRate) = (solo.GetComponent<Rigidbody>(), 2000, 40, -1000, 50);
         }
         if (buildIndex == 2)
         {

@@ -40,12 +40,12 @@ public class Car_Movement_Solo : MonoBehaviour
         {
             rb.AddTorque(transform.up * - 1f * TurnRate * Time.deltaTime, ForceMode.Impulse);
         }
-        // Exactly 40 leaves Maxed unchanged from the last frame.
-        if (Speed > 40)
+        // Exactly MaxSpeed leaves Maxed as it was last frame.
+        if (Speed > MaxSpeed)
         {
             Maxed = true;
         }
-        if (Speed < 40)
+        if (Speed < MaxSpeed)
         {
             Maxed = false;
         }
