@@ -41,11 +41,11 @@ public class Car_Movement : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.RightArrow))
         {
-            rb.AddTorque(transform.up * 1f * TurnRate * Time.deltaTime, ForceMode.Impulse);
+            rb.AddTorque(transform.up * TurnRate * Time.deltaTime, ForceMode.Impulse);
         }
         if (Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.AddTorque(transform.up * - 1f * TurnRate * Time.deltaTime, ForceMode.Impulse);
+            rb.AddTorque(transform.up * -TurnRate * Time.deltaTime, ForceMode.Impulse);
         }
 
         //updates the maxed var

@@ -34,11 +34,11 @@ public class Car_Movement_Solo : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.RightArrow))
         {
-            rb.AddTorque(transform.up * 1f * TurnRate * Time.deltaTime, ForceMode.Impulse);
+            rb.AddTorque(transform.up * TurnRate * Time.deltaTime, ForceMode.Impulse);
         }
         if (Input.GetKey(KeyCode.LeftArrow))
         {
-            rb.AddTorque(transform.up * - 1f * TurnRate * Time.deltaTime, ForceMode.Impulse);
+            rb.AddTorque(transform.up * -TurnRate * Time.deltaTime, ForceMode.Impulse);
         }
         // Exactly MaxSpeed leaves Maxed as it was last frame.
         if (Speed > MaxSpeed)
